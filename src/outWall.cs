@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class outWall : MonoBehaviour {
+	void OnTriggerEnter(Collider other) {
+		Settings.inGame = false;
+	}
+}
