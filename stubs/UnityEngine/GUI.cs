@@ -64,6 +64,7 @@ namespace UnityEngine {
 		}
 
 		public static void BeginGroup(Rect position, string text) {
+			Draw("Group", position, text, string.Empty, false);
 			groups.Push(Place(position));
 		}
 

@@ -72,6 +72,8 @@ namespace UnityEngine {
 	public static class Random {
 		static System.Random source = new System.Random();
 
+		public static int seed { set { source = new System.Random(value); } }
+
 		public static float Range(float min, float max) {
 			return min + (float)source.NextDouble() * (max - min);
 		}
