@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI: controls are not drawn but listed for the host, and a tap goes to the first button that holds it.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UnityEngine {
 	public class GUIStyleState {
@@ -39,7 +40,7 @@ namespace UnityEngine {
 
 		internal static bool Draw(string kind, Rect r, string text, string style, bool button) {
 			r = Place(r);
-			Engine.drawn.Add(string.Format("{0} {1:0.#},{2:0.#} {3:0.#}x{4:0.#} \"{5}\" {6}", kind, r.x, r.y, r.width, r.height, text, style));
+			Engine.drawn.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1:0.#},{2:0.#} {3:0.#}x{4:0.#} \"{5}\" {6}", kind, r.x, r.y, r.width, r.height, text, style));
 			if (!button || !clicked || clickX < r.x || clickY < r.y || clickX >= r.x + r.width || clickY >= r.y + r.height) {
 				return false;
 			}
