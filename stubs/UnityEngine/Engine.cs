@@ -97,13 +97,17 @@ namespace UnityEngine {
 		static void Physics() {
 			List<Collider> all = new List<Collider>();
 			foreach (GameObject o in objects) {
+				if (!o.activeSelf) {
+					continue;
+				}
 				Rigidbody body = o.GetComponent<Rigidbody>();
-				if (o.activeSelf && body != null && !body.isKinematic) {
+				if (body != null && !body.isKinematic) {
 					body.velocity = body.velocity * Math.Max(0, 1 - body.drag * Time.deltaTime);
 					o.transform.position = o.transform.position + body.velocity * Time.deltaTime;
 				}
-				if (o.activeSelf && o.GetComponent<Collider>() != null) {
-					all.Add(o.GetComponent<Collider>());
+				Collider collider = o.GetComponent<Collider>();
+				if (collider != null) {
+					all.Add(collider);
 				}
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
