@@ -9,29 +9,29 @@ public class bonus : MonoBehaviour {
 		for (int i=0; i<20; i++) {
 			for(int k=0; k<20; k++) {
 				// The truncated roll is normally 0 to 199; each block below claims a slice of it.
-				int Random = (int)(UnityEngine.Random.Range(0f,200f));
+				int roll = (int)(Random.Range(0f,200f));
 				// Item_1 to Item_6 each take ten values, about 5 percent per cell.
-				if(Random<10) {
+				if(roll<10) {
 					Instantiate(Item_1, new Vector3(this.gameObject.transform.position.x+i, this.gameObject.transform.position.y, this.gameObject.transform.position.z+k), this.gameObject.transform.rotation);
 				}
-				if(Random>=10 && Random<20) {
+				if(roll>=10 && roll<20) {
 					Instantiate(Item_2, new Vector3(this.gameObject.transform.position.x+i, this.gameObject.transform.position.y, this.gameObject.transform.position.z+k), this.gameObject.transform.rotation);
 				}
-				if(Random>=20 && Random<30) {
+				if(roll>=20 && roll<30) {
 					Instantiate(Item_3, new Vector3(this.gameObject.transform.position.x+i, this.gameObject.transform.position.y, this.gameObject.transform.position.z+k), this.gameObject.transform.rotation);
 				}
-				if(Random>=30 && Random<40) {
+				if(roll>=30 && roll<40) {
 					Instantiate(Item_4, new Vector3(this.gameObject.transform.position.x+i, this.gameObject.transform.position.y, this.gameObject.transform.position.z+k), this.gameObject.transform.rotation);
 				}
-				if(Random>=40 && Random<50) {
+				if(roll>=40 && roll<50) {
 					Instantiate(Item_5, new Vector3(this.gameObject.transform.position.x+i, this.gameObject.transform.position.y, this.gameObject.transform.position.z+k), this.gameObject.transform.rotation);
 				}
-				if(Random>=50 && Random<60) {
+				if(roll>=50 && roll<60) {
 					Instantiate(Item_6, new Vector3(this.gameObject.transform.position.x+i, this.gameObject.transform.position.y, this.gameObject.transform.position.z+k), this.gameObject.transform.rotation);
 				}
 				// This range is inclusive at 70. Rolls above it leave the cell empty, roughly two
 				// cells in three.
-				if(Random>=60 && Random<=70) {
+				if(roll>=60 && roll<=70) {
 					Instantiate(Item_7, new Vector3(this.gameObject.transform.position.x+i, this.gameObject.transform.position.y, this.gameObject.transform.position.z+k), this.gameObject.transform.rotation);
 				}
 			}

@@ -5,8 +5,8 @@ public class check : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if (other.tag == "Player") {
 			// The effect clone removes itself after 1.5 seconds.
-			Object exp25=Instantiate(Effect, this.gameObject.transform.position, this.gameObject.transform.rotation);
-			Destroy(exp25, 1.5F);
+			Object exp=Instantiate(Effect, this.gameObject.transform.position, this.gameObject.transform.rotation);
+			Destroy(exp, 1.5F);
 			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<playsound>().isStar=true;
 			Settings.score+=100;
 			other.collider.GetComponent<playercontrol>().TakeItObj++;

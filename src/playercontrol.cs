@@ -125,7 +125,7 @@ public class playercontrol : MonoBehaviour
                 }
              #endregion
         }
-        #region FGFGFGGF
+        #region LightCharge
         // Light charges refill by one every 30 seconds of game time while fewer than five are
         // held; the first refill happens on the first frame, because delay starts at 0.
         if (destHit < 5)
