@@ -14,8 +14,8 @@ public class menu : MonoBehaviour {
 		AdBuddizExample._eligate=true;
 		// Fonts scale with screen height; 1080 pixels gives a button size of 72 and a label size
 		// of 36. This changes the shared skin.
-		int ScaleSetting = (int)(Screen.height/15);
-		int ScaleLabel=(int)(ScaleSetting/2);
+		int ScaleSetting = Screen.height/15;
+		int ScaleLabel=ScaleSetting/2;
 		Skin.label.fontSize = ScaleLabel;
 		Skin.button.fontSize = ScaleSetting;
 		Skin.FindStyle ("Link").fontSize=ScaleSetting;

@@ -42,8 +42,7 @@ public class playercontrol : MonoBehaviour
             #region Joystic
              if (Settings.controllerType == "Joystic")
              {
-                    Vector3 vec = Input.mousePosition;
-                    float x = vec.x;
+                    float x = Input.mousePosition.x;
                     float y = Screen.height - Input.mousePosition.y;
 
                    // The joystick pad is a square of side Screen.height/2 in the bottom-left
@@ -100,8 +99,8 @@ public class playercontrol : MonoBehaviour
                             inputY = Input.acceleration.y / A_X;
                             // Atan bounds the tilt to about ±15.7 after scaling by 10; values
                             // between -1 and 1 act as a dead zone.
-                            accelerationX = (float)(10 * Mathf.Atan(inputX));
-                            accelerationY = (float)(10 * Mathf.Atan(inputY));
+                            accelerationX = 10 * Mathf.Atan(inputX);
+                            accelerationY = 10 * Mathf.Atan(inputY);
                     
                             if (accelerationY > 1)
                             {
