@@ -52,7 +52,7 @@ public class playercontrol : MonoBehaviour
                    {
                         float t_y = Screen.height - y;
                         // Maps the pad to -1..1 on each axis: on a 1080-high screen the pad is 540
-                        // wide, so x = 270 gives 270/135 - 1 = 1... x = 135 gives 0, the centre.
+                        // wide, so x = 270 gives 270/270 - 1 = 0, the centre, and x = 540 gives 1.
                         float _x = x / ((Screen.height / 2) / 2) - 1;
                         float _y = t_y / ((Screen.height / 2) / 2) - 1;
                         //hold up
