@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Jobs : Launch {
+public class Play : Launch {
 	[Fact]
 	public void MenuShowsHelpOpensTheStoreAndQuits() {
 		Do("wait 0.1");
